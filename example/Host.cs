@@ -90,8 +90,7 @@ public static class Host
         return o;
     }
 
-    private static List<MonoBehaviour> Scripts() =>
-        GameObject.all.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+    private static List<MonoBehaviour> Scripts() => GameObject.Active<MonoBehaviour>().ToList();
 
     private static void Frame()
     {
@@ -100,7 +99,7 @@ public static class Host
         Time.fixedTime = ++steps * 0.02f;
         foreach (var script in Scripts())
             script.Send("FixedUpdate");
-        var boxes = GameObject.all.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<BoxCollider2D>());
+        var boxes = GameObject.Active<BoxCollider2D>().ToList();
         var now = (from a in boxes from b in boxes
             where a != b && b.isTrigger && a.Overlaps(b.transform.position, b.size) select (a, b)).ToList();
         foreach (var (a, b) in now.Except(touching))

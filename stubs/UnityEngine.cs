@@ -88,6 +88,9 @@ namespace UnityEngine
             return component;
         }
 
+        // The components of type T of the active objects of the loaded scene.
+        internal static IEnumerable<T> Active<T>() => all.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>();
+
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
         // The object itself first, then its children.
@@ -167,8 +170,7 @@ namespace UnityEngine
         // Only the zero direction the scripts use: the topmost active collider under origin.
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => new RaycastHit2D
         {
-            collider = GameObject.all.Where(o => o.activeSelf).SelectMany(o => o.components)
-                .OfType<BoxCollider2D>().LastOrDefault(c => c.Overlaps(origin, Vector2.zero)),
+            collider = GameObject.Active<BoxCollider2D>().LastOrDefault(c => c.Overlaps(origin, Vector2.zero)),
             point = origin
         };
     }
