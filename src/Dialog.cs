@@ -11,7 +11,7 @@ public class Dialog : MonoBehaviour, IDialog
 
     private Text text;
     private bool isActive;
-    private float currentDialogDuration;
+    private float startTime;
 
     // Use this for initialization
     private void Start()
@@ -19,7 +19,7 @@ public class Dialog : MonoBehaviour, IDialog
         var canvas = GetComponentInChildren<Canvas>();
         text = canvas.GetComponentInChildren<Text>();
         isActive = false;
-        currentDialogDuration = 0.0f;
+        startTime = 0.0f;
 
         // Starts hidden; this also disables this GameObject, so Start must find the Text before
         // this call.
@@ -29,7 +29,7 @@ public class Dialog : MonoBehaviour, IDialog
     private void FixedUpdate()
     {
         if (isActive)
-            if (Time.fixedTime - currentDialogDuration >= DurationInSec)
+            if (Time.fixedTime - startTime >= DurationInSec)
                 SetActive(false);
     }
 
@@ -38,7 +38,7 @@ public class Dialog : MonoBehaviour, IDialog
         this.text.text = text;
         SetActive(true);
         // Timestamp is taken after showing, so a new Show restarts the full duration.
-        currentDialogDuration = Time.fixedTime;
+        startTime = Time.fixedTime;
     }
 
 
