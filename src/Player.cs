@@ -78,11 +78,11 @@ public class Player : MonoBehaviour
         transform.localScale = new Vector2(adjustScaling, adjustScaling);
     }
 
-    private void adjustPlayerDirection(Vector2 direction)
+    private void adjustPlayerDirection(Vector2 targetLocation)
     {
         var spriteRenderer = GetComponent<SpriteRenderer>();
         // Sprite art faces left by default; it flips when the target lies right.
-        if (direction.x < transform.position.x)
+        if (targetLocation.x < transform.position.x)
             spriteRenderer.flipX = false;
         else
             spriteRenderer.flipX = true;
