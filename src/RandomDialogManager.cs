@@ -14,7 +14,6 @@ public class RandomDialogManager : IDialogManager
     public string GetLine()
     {
         // Throws on an empty Lines array, because Next(0) returns 0 and index 0 is out of range.
-        int r = new Random().Next(dialogs.Length);
-        return dialogs[r];
+        return dialogs[new Random().Next(dialogs.Length)];
     }
 }
